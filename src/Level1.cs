@@ -57,8 +57,7 @@ public class Level1 : MonoBehaviour
 		
 		case 1:
             EnemyCommandoScript commScript = enemy.GetComponent<EnemyCommandoScript>();
-            // The commando is spawned with the health value for type 0, not its own type index.
-            commScript.onSpawn(levelManagerScript.getEnemyHealth(0), 2f, isSpawnToKill, null);
+            commScript.onSpawn(levelManagerScript.getEnemyHealth(1), 2f, isSpawnToKill, null);
 			commScript.onSpawn();
 		break;
 		

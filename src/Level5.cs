@@ -39,7 +39,7 @@ public class Level5 : MonoBehaviour
 			
 		case 1:
             EnemyCommandoScript commScript = enemy.GetComponent<EnemyCommandoScript>();
-            commScript.onSpawn(levelManagerScript.getEnemyHealth(0), 2f, isSpawnToKill, null);
+            commScript.onSpawn(levelManagerScript.getEnemyHealth(1), 2f, isSpawnToKill, null);
 			commScript.onSpawn();
 			break;
 			

@@ -89,11 +89,19 @@ public class LevelSwitchHandler : MonoBehaviour
 
 	BarricadeScript resetAndEnableBarricade(int id)
 	{
-		return null;
+		for (int i = 0; i < Barricade.Length; i++)
+		{
+			Barricade[i].gameObject.SetActive(i == id);
+		}
+		return Barricade[id];
 	}
 
 	void resetAllBarrels()
 	{
+		for (int i = 0; i < Barrels.Length; i++)
+		{
+			Barrels[i].gameObject.SetActive(true);
+		}
 	}
 
 	public void OnLevelComplete()

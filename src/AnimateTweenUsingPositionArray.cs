@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>Slides its object between set local positions.</summary>
+public class AnimateTweenUsingPositionArray : MonoBehaviour
+{
+	public Vector3[] positions;
+	public float tweenTime = 0.5f;
+
+	public void MoveToPostion(int index, bool useEstimatedTime, float delay)
+	{
+		LeanTween.moveLocal(gameObject, positions[index], tweenTime).setUseEstimatedTime(useEstimatedTime).setDelay(delay);
+	}
+}

@@ -1,0 +1,7 @@
+public class EnemyCommandoScript : EnemyScript
+{
+	public void onSpawn()
+	{
+		gameObject.SetActive(true);
+	}
+}
