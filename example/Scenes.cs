@@ -178,6 +178,7 @@ public static class Scenes
 	{
 		AnimateTweenUsingPositionArray tween = go.AddComponent<AnimateTweenUsingPositionArray>();
 		tween.positions = new[] { shown, hidden };
+		go.transform.localPosition = hidden;
 		return tween;
 	}
 }

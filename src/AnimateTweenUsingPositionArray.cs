@@ -4,10 +4,10 @@ using UnityEngine;
 public class AnimateTweenUsingPositionArray : MonoBehaviour
 {
 	public Vector3[] positions;
-	public float tweenTime = 0.5f;
+	const float TWEEN_TIME = 0.5f;
 
 	public void MoveToPostion(int index, bool useEstimatedTime, float delay)
 	{
-		LeanTween.moveLocal(gameObject, positions[index], tweenTime).setUseEstimatedTime(useEstimatedTime).setDelay(delay);
+		LeanTween.moveLocal(gameObject, positions[index], TWEEN_TIME).setUseEstimatedTime(useEstimatedTime).setDelay(delay);
 	}
 }

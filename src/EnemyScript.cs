@@ -27,7 +27,6 @@ public class EnemyScript : MonoBehaviour
 
 	public void startFiring()
 	{
-		CancelInvoke();
 		InvokeRepeating("fire", fireRate, fireRate);
 	}
 
