@@ -30,6 +30,7 @@ public class EnemyScript : MonoBehaviour
 		InvokeRepeating("fire", fireRate, fireRate);
 	}
 
+	/// <summary>A shot at the player, while the enemy is on.</summary>
 	void fire()
 	{
 		if (!gameObject.activeSelf)
@@ -37,10 +38,5 @@ public class EnemyScript : MonoBehaviour
 		PlayerScript player = FindObjectOfType<PlayerScript>();
 		if (player != null)
 			player.onHit(SHOT_DAMAGE);
-	}
-
-	void OnDisable()
-	{
-		CancelInvoke();
 	}
 }

@@ -12,7 +12,7 @@ public class LTDescr
 
 	internal LTDescr(float time, Action setEnd)
 	{
-		timer = Host.Schedule(null, time, () => { setEnd(); if (onComplete != null) onComplete(); });
+		timer = Host.Schedule(time, () => { setEnd(); if (onComplete != null) onComplete(); });
 	}
 
 	public LTDescr setEase(LeanTweenType ease) { return this; }
