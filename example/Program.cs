@@ -36,16 +36,17 @@ public static class Example
 		{
 			if (words.Length == 0)
 				return;
+			GameObject target = GameObject.Find(words[0]);
 			if (words[0] == "show")
 				Show();
 			else if (words[0] == "wait")
 				Host.Step(double.Parse(words[1], CultureInfo.InvariantCulture));
 			else if (words[0] == "set")
 				Set(words[1], words[2]);
-			else if (GameObject.Find(words[0]) == null)
+			else if (target == null)
 				Console.WriteLine("no active object " + words[0]);
 			else
-				GameObject.Find(words[0]).SendMessage(words[1], words.Skip(2).ToArray());
+				target.SendMessage(words[1], words.Skip(2).ToArray());
 		}
 		catch (Exception e)
 		{

@@ -28,18 +28,13 @@ public static class LeanTween
 	public static LTDescr moveLocal(GameObject go, Vector3 to, float time) { return new LTDescr(time, () => go.transform.localPosition = to); }
 	public static LTDescr rotateZ(GameObject go, float to, float time) { return new LTDescr(time, () => go.transform.rotationZ = to); }
 
-	public static LTDescr moveLocalX(GameObject go, float to, float time)
-	{
-		return new LTDescr(time, () => { Vector3 p = go.transform.localPosition; go.transform.localPosition = new Vector3(to, p.y, p.z); });
-	}
+	public static LTDescr moveLocalX(GameObject go, float to, float time) { return moveLocalAxis(go, time, p => new Vector3(to, p.y, p.z)); }
+	public static LTDescr moveLocalY(GameObject go, float to, float time) { return moveLocalAxis(go, time, p => new Vector3(p.x, to, p.z)); }
+	public static LTDescr moveLocalZ(GameObject go, float to, float time) { return moveLocalAxis(go, time, p => new Vector3(p.x, p.y, to)); }
 
-	public static LTDescr moveLocalY(GameObject go, float to, float time)
+	/// <summary>Moves one axis: the others keep the values they have when the tween ends.</summary>
+	static LTDescr moveLocalAxis(GameObject go, float time, Func<Vector3, Vector3> end)
 	{
-		return new LTDescr(time, () => { Vector3 p = go.transform.localPosition; go.transform.localPosition = new Vector3(p.x, to, p.z); });
-	}
-
-	public static LTDescr moveLocalZ(GameObject go, float to, float time)
-	{
-		return new LTDescr(time, () => { Vector3 p = go.transform.localPosition; go.transform.localPosition = new Vector3(p.x, p.y, to); });
+		return new LTDescr(time, () => go.transform.localPosition = end(go.transform.localPosition));
 	}
 }
