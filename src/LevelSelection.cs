@@ -173,13 +173,12 @@ public class LevelSelection : MonoBehaviour
 			Methods.LoadScene("LoadingScene");
 
 		}
-		Constants.eventRegistrationString += ":Level"+PreferenceManager.getLevelNumber().ToString();
+		Constants.eventRegistrationString += ":Level"+PreferenceManager.getSelectedLevelNumber().ToString();
 		SingeltonBase<GAManager>.Instance.LogDesignEvent(Constants.eventRegistrationString);
 		
-		SingeltonBase<GAManager>.Instance.LogDesignEvent("Level" + PreferenceManager.getLevelNumber().ToString());
+		SingeltonBase<GAManager>.Instance.LogDesignEvent("Level" + PreferenceManager.getSelectedLevelNumber().ToString());
 
 
         int level = PreferenceManager.getSelectedLevelNumber();
-        Application.LoadLevel("LoadingScene");
 	}
 }

@@ -91,6 +91,7 @@ public class MenuTests : GameTest
 		bool continued = false;
 		System.Action probe = () => continued = !Active("LevelMap") && !Active("Aim") && Active("Store") && !Constants.isGameOver;
 		Run("LoadingScene");
+		GameObject handler = Find("LevelSwitchHandler");
 		LevelSelection.OnContinuePressed += probe;
 		try
 		{
@@ -100,6 +101,7 @@ public class MenuTests : GameTest
 		}
 		finally { LevelSelection.OnContinuePressed -= probe; }
 		Assert.True(continued);
+		Assert.Contains(handler, Host.objects);
 		Assert.Equal(Constants.Android_Scene.GAMEPLAY, Constants.Current_Scene);
 		Assert.Equal(4, PreferenceManager.getSelectedLevelNumber());
 	}
