@@ -41,7 +41,6 @@ public class Level1 : MonoBehaviour
 		{
 			isSpawnToKill = true;	
 		}
-		bool couldShootPlayer = Constants.currentMissionType == Constants.MissionType.PointAtoB;
 		switch (pEnemyType)
 		{
 		case 0:

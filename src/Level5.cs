@@ -24,7 +24,6 @@ public class Level5 : MonoBehaviour
 		{
 			isSpawnToKill = true;	
 		}
-		bool couldShootPlayer = Constants.currentMissionType == Constants.MissionType.PointAtoB;
 		switch (pEnemyType)
 		{
 		case 0:

@@ -225,8 +225,6 @@ public class LevelCompleteFailScript : MonoBehaviour
 	}
 	void updateXp()
 	{
-		float uf,up;
-		Vector3 uv;
 	}
 	/// <summary>
 	/// Slides the enemy stats in one after another (0.2 s apart each), then cash, coins and the XP

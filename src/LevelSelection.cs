@@ -178,7 +178,5 @@ public class LevelSelection : MonoBehaviour
 		
 		SingeltonBase<GAManager>.Instance.LogDesignEvent("Level" + PreferenceManager.getSelectedLevelNumber().ToString());
 
-
-        int level = PreferenceManager.getSelectedLevelNumber();
 	}
 }
