@@ -308,18 +308,18 @@ public class LevelCompleteFailScript : MonoBehaviour
 		currentScale = topBar.xpBar.transform.localScale;
         // The percentage is the top bar's x scale times 100, so a scale of 0.42 counts up to 42.
         Methods.AnimateText(this, xpPercent, 0, System.Convert.ToInt32(currentScale.x*100), 1f);
-        Methods.AnimateText(this, CoinsText, 0, System.Convert.ToInt32(Coins), 1f);
-		Methods.AnimateText(this, CashText, 0,System.Convert.ToInt32(Cash), 1f);
+        Methods.AnimateText(this, CoinsText, 0, Coins, 1f);
+		Methods.AnimateText(this, CashText, 0,Cash, 1f);
 		XpBar.transform.localScale = new Vector3(0,currentScale.y,currentScale.z);
 		// The bar grows from zero width to the top bar's current scale; the level-up screen waits
 		// until this finishes.
-		LeanTween.scale(XpBar, new Vector3(currentScale.x, currentScale.y, currentScale.z), 1f).setUseEstimatedTime(true).setOnComplete(setBar);
+		LeanTween.scale(XpBar, currentScale, 1f).setUseEstimatedTime(true).setOnComplete(setBar);
 		LeanTween.scale(xpPercent.gameObject, new Vector3(1f,3f,1), 0.5f).setLoopCount(2);
 	}
     private void setBar()
     {
         LeanTween.scale(xpPercent.gameObject, new Vector3(1f, 1f, 1), 0.25f).setUseEstimatedTime(true);
-        XpBar.transform.localScale = new Vector3(currentScale.x, currentScale.y, currentScale.z);
+        XpBar.transform.localScale = currentScale;
         if (Constants.isLevelUp)
         {
             Invoke("ShowLevelUp", 0f);

@@ -68,10 +68,10 @@ public class LevelSelection : MonoBehaviour
 			if (i < currentLevel % 12)
 			{
 				levels[i].collider.enabled = true;
-                levels[i].gameObject.GetComponent<tk2dSprite>().SetSprite(16);
+                levels[i].GetComponent<tk2dSprite>().SetSprite(16);
                 levelNumbers[i].SetActive(true);
 
-				Dot.transform.parent = (levels[i].transform);
+				Dot.transform.parent = levels[i].transform;
 				Dot.transform.position = levels[i].transform.position;
 				LeanTween.moveLocalZ(Dot, -1, 0.2f);
 				Dot.SetActive(true);
@@ -83,7 +83,7 @@ public class LevelSelection : MonoBehaviour
 		}
 		else
 		{
-			PreferenceManager.setPlayerPreviousXP((1));
+			PreferenceManager.setPlayerPreviousXP(1);
 		}
 	}
 

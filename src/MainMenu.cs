@@ -53,7 +53,7 @@ public class MainMenu : MonoBehaviour
         Constants.Current_Scene = Constants.Android_Scene.STORE;
         gameObject.SetActive(false);
         StorePrefab.SetActive(true);
-        topBar.btnBack.gameObject.SetActive(true);
+        topBar.btnBack.SetActive(true);
     }
     public void OnLoginPressed()
     {
