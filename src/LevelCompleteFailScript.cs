@@ -386,9 +386,9 @@ public class LevelCompleteFailScript : MonoBehaviour
 		Constants.isGotHit = false;
 		gameObject.SetActive(false);
 
-		Vector3 worldPosition = LevelMap.transform.localPosition;
+		Vector3 localPosition = LevelMap.transform.localPosition;
 		// The map starts off screen to the left and slides in to its resting x.
-		LevelMap.transform.localPosition = new Vector3(-1000,worldPosition.y,worldPosition.z);
+		LevelMap.transform.localPosition = new Vector3(-1000,localPosition.y,localPosition.z);
 		LevelMap.SetActive(true);
 		LeanTween.moveLocalX(LevelMap, -211.9f, 0.5f);
 	}

@@ -71,11 +71,11 @@ public class LevelSwitchHandler : MonoBehaviour
 
 	void findAudioListeners()
 	{
-		AudioListener[] au = GameObject.FindObjectsOfType<AudioListener>();
+		AudioListener[] audioListeners = GameObject.FindObjectsOfType<AudioListener>();
 
-		for (int i = 0; i < au.Length; i++)
+		for (int i = 0; i < audioListeners.Length; i++)
 		{
-			Debug.LogError(au[i].name);
+			Debug.LogError(audioListeners[i].name);
 		}
 	}
 	public void startMovement()
@@ -161,12 +161,12 @@ public class LevelSwitchHandler : MonoBehaviour
 	void MoveTrain()
 	{
 		// The train shown belongs to the position just entered; index 3 assumes four trains.
-		int a = moveCounter - 1;
-		if (a < 0)
+		int trainIndex = moveCounter - 1;
+		if (trainIndex < 0)
 		{
-			a = 3;
+			trainIndex = 3;
 		}
-		trains[a].SetActive(true);
+		trains[trainIndex].SetActive(true);
 
 		trainArrived();
 	}
@@ -221,15 +221,15 @@ public class LevelSwitchHandler : MonoBehaviour
 
 	public void onMoveToTrain()
 	{
-		int temp = moveCounter-1;
+		int positionIndex = moveCounter-1;
 		// This index is for the position just entered and also falls back to 3 when the counter is
 		// zero.
-		temp = temp % levelTrainPoistionsPositions.Length;
-		if (temp < 0)
+		positionIndex = positionIndex % levelTrainPoistionsPositions.Length;
+		if (positionIndex < 0)
 		{
-			temp = 3;
+			positionIndex = 3;
 		}
-		Transform pos = levelTrainPoistionsPositions[temp];
+		Transform pos = levelTrainPoistionsPositions[positionIndex];
 		player.moveplayerToTrain(pos);
 		player.controlScript.enabled = true;
 	}
