@@ -63,9 +63,8 @@ public class LevelSelection : MonoBehaviour
 		}
 		for (int i = 0; i < 11; i++)
 		{
-			// currentLevel is at most 11 here, so the % 12 has no effect. Every unlocked slot is
-			// enabled, and the dot ends up on the last one.
-			if (i < currentLevel % 12)
+			// Every unlocked slot is enabled, and the dot ends up on the last one.
+			if (i < currentLevel)
 			{
 				levels[i].collider.enabled = true;
                 levels[i].GetComponent<tk2dSprite>().SetSprite(16);
